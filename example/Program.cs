@@ -4,7 +4,6 @@ using System.IO.MemoryMappedFiles;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using Jalmevio.SWEdit.Utils;
 
 namespace Jalmevio.SWEdit.Utils.Example
 {

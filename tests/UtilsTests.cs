@@ -3,7 +3,6 @@ using System.IO;
 using System.IO.MemoryMappedFiles;
 using System.Text;
 using System.Text.RegularExpressions;
-using Jalmevio.SWEdit.Utils;
 using Xunit;
 
 namespace Jalmevio.SWEdit.Utils.Tests
