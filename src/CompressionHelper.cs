@@ -28,17 +28,17 @@ namespace Jalmevio.SWEdit.Utils
         {
             // Disposing the writer also disposes the MemoryStream, so the bytes are taken before
             // the using block ends.
-            using (var stream = new StreamWriter(new MemoryStream()))
+            using (var writer = new StreamWriter(new MemoryStream()))
             {
                 foreach (var line in contents)
                 {
-                    stream.WriteLine(line);
+                    writer.WriteLine(line);
                 }
 
-                stream.Flush();
+                writer.Flush();
                 // Lines end with the platform newline; an empty sequence yields an empty array,
                 // which still compresses to a valid gzip header.
-                return ((MemoryStream)stream.BaseStream).ToArray();
+                return ((MemoryStream)writer.BaseStream).ToArray();
             }
         }
         
